@@ -4,7 +4,7 @@ public class velScript : MonoBehaviour
 {
     private Game _game;
     private AudioSC _audio;
-    private GameObject auja;
+    private GameObject aguja;
     private GameObject puntuacion;
     public int jugador = 0;
     // Start is called before the first frame update
@@ -12,8 +12,8 @@ public class velScript : MonoBehaviour
     {
         _game = GameObject.Find("Game").GetComponent<Game>();
         _audio = GameObject.Find("Micro").GetComponent<AudioSC>();
-        auja = transform.GetChild(1).gameObject;
-        auja.transform.rotation = Quaternion.Euler(0,0,0);
+        aguja = transform.GetChild(1).gameObject;
+        aguja.transform.rotation = Quaternion.Euler(0,0,0);
     }
 
     // Update is called once per frame
@@ -22,7 +22,7 @@ public class velScript : MonoBehaviour
         // Status 2 rests both needles at zero whatever the current player.
         if (_game.gamestatus == 2)
         {
-            auja.transform.rotation = Quaternion.Euler(0,0,0);
+            aguja.transform.rotation = Quaternion.Euler(0,0,0);
         }else{
             if (jugador == 1 )
             {
@@ -32,9 +32,9 @@ public class velScript : MonoBehaviour
                     // in steps of 6°.
                     int audio =(int) (_audio.loudness * 15)/60;
                     float rot = calcularPosicion(audio);
-                    auja.transform.rotation = Quaternion.Euler(0, 0, rot);
+                    aguja.transform.rotation = Quaternion.Euler(0, 0, rot);
                 }else{
-                    auja.transform.rotation = Quaternion.Euler(0, 0, 0);
+                    aguja.transform.rotation = Quaternion.Euler(0, 0, 0);
                 }
             }
 
@@ -45,9 +45,9 @@ public class velScript : MonoBehaviour
                     float rot = calcularPosicion(audio);
                     // Player 2's needle turns the opposite way, so the two gauges mirror each
                     // other.
-                    auja.transform.rotation = Quaternion.Euler(0,0, rot*-1);
+                    aguja.transform.rotation = Quaternion.Euler(0,0, rot*-1);
                 }else{
-                    auja.transform.rotation = Quaternion.Euler(0, 0, 0);
+                    aguja.transform.rotation = Quaternion.Euler(0, 0, 0);
                 }
             }
         }
