@@ -41,7 +41,7 @@ public class highScore : MonoBehaviour
         // left strip (-5.68 to -1.84) or the right strip (1.68 to 4.99).
         do{x = Random.Range(-5.68f,4.99f);}while(x>-1.84f && x<1.68f);
         do{y = Random.Range(3.7f,-4.08f);}while(y>-0.84f && y<2.39f);
-        var instan = Instantiate(estre,new Vector2(x,y),Quaternion.identity);
+        Instantiate(estre,new Vector2(x,y),Quaternion.identity);
         yield return new WaitForSeconds(time);
         // Each run drops one star, waits 0.35 s, then starts a fresh run, so stars keep coming for
         // as long as this object is active.

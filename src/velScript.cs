@@ -67,8 +67,6 @@ public class velScript : MonoBehaviour
         }
 
         //Calcula cuánto se rota la aguja, necesita que p esté entre [0, 15] siendo 0 el valor mínimo y 15 el máximo
-        float rot = p * 90/15;
-
-        return rot;
+        return p * 90/15;
     }
 }
