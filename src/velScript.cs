@@ -13,7 +13,7 @@ public class velScript : MonoBehaviour
         _game = GameObject.Find("Game").GetComponent<Game>();
         _audio = GameObject.Find("Micro").GetComponent<AudioSC>();
         aguja = transform.GetChild(1).gameObject;
-        aguja.transform.rotation = Quaternion.Euler(0,0,0);
+        aguja.transform.rotation = Quaternion.identity;
     }
 
     // Update is called once per frame
@@ -22,7 +22,7 @@ public class velScript : MonoBehaviour
         // Status 2 rests both needles at zero whatever the current player.
         if (_game.gamestatus == 2)
         {
-            aguja.transform.rotation = Quaternion.Euler(0,0,0);
+            aguja.transform.rotation = Quaternion.identity;
         }else{
             if (jugador == 1 )
             {
@@ -34,7 +34,7 @@ public class velScript : MonoBehaviour
                     float rot = calcularPosicion(audio);
                     aguja.transform.rotation = Quaternion.Euler(0, 0, rot);
                 }else{
-                    aguja.transform.rotation = Quaternion.Euler(0, 0, 0);
+                    aguja.transform.rotation = Quaternion.identity;
                 }
             }
 
@@ -47,7 +47,7 @@ public class velScript : MonoBehaviour
                     // other.
                     aguja.transform.rotation = Quaternion.Euler(0,0, rot*-1);
                 }else{
-                    aguja.transform.rotation = Quaternion.Euler(0, 0, 0);
+                    aguja.transform.rotation = Quaternion.identity;
                 }
             }
         }
