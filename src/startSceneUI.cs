@@ -10,8 +10,7 @@ public class startSceneUI : MonoBehaviour
     {
         // Expects the first child to hold the Text component that shows the mode.
         texto = transform.GetChild(0).GetComponent<Text>();
-        // Values other than 0, 1 or 2, including the default 0 for a missing key, show Normal Mode
-        // except for the 1 and 2 cases.
+        // A missing key reads 0, Normal Mode; other values leave the text as it was.
         switch(PlayerPrefs.GetInt("CANDY")){
             case 0:
                 texto.text = "You are playing Normal Mode";
